@@ -12,6 +12,10 @@ namespace De.Lantavo.Common.Localization
         /// The general scope.
         /// </summary>
         General = 0,
+        /// <summary>
+        /// The constant scope, whose resource keys carry no context suffix.
+        /// </summary>
+        Constant,
     }
 
     /// <summary>

@@ -102,10 +102,10 @@ namespace De.Lantavo.Common.Localization
         {
             LantavoCommonToolsForLocalization.DefineTracing(traceAction);
             // The WPF tracer has no level, so its messages are mapped to Error when an exception
-            // is present and to Information otherwise.
+            // is present and to Info otherwise.
             WpfLocalization.LantavoSimpleTracer.TraceAction = (exception, issue, parameters) =>
             {
-                traceAction?.Invoke(exception == null ? SelvoMexTracingLevel.Information : SelvoMexTracingLevel.Error, exception, issue, parameters);
+                traceAction?.Invoke(exception == null ? SelvoMexTracingLevel.Info : SelvoMexTracingLevel.Error, exception, issue, parameters);
             };
         }
     }
