@@ -38,6 +38,25 @@ namespace De.Lantavo.Common.Localization
 
         internal static void ReportMissingResourceKey(String resourceKey, String resourceKeyHint)
         {
+            resourceKey = resourceKey ?? "<null>";
+            if (_availableResourceKeys.Contains(resourceKey))
+            {
+                _unusedResourceKeys.Remove(resourceKey);
+                return;
+            }
+
+            // Each missing key is traced once, when it is first recorded; its hints are kept once each.
+            List<String> resourceKeyHints;
+            if (!_missingResourceKeys.TryGetValue(resourceKey, out resourceKeyHints))
+            {
+                resourceKeyHints = new List<String>();
+                _missingResourceKeys.Add(resourceKey, resourceKeyHints);
+                LantavoCommonToolsForLocalization.Trace(SelvoMexTracingLevel.Warning, "Missing resource key '{0}' (hint: {1}).", resourceKey, resourceKeyHint);
+            }
+            if (!resourceKeyHints.Contains(resourceKeyHint))
+            {
+                resourceKeyHints.Add(resourceKeyHint);
+            }
         }
 
         // unused functional resource keys
@@ -52,27 +71,33 @@ namespace De.Lantavo.Common.Localization
 
         internal static String GetResourceKeyHintForTile(SelvoMexTile tile, SelvoMexPurpose purpose, SelvoMexContext context)
         {
-            return null;
+            return GetResourceKeyHint(typeof(SelvoMexTile).Name, tile.ToString(), purpose, context);
         }
 
         internal static String GetResourceKeyHintForButton(SelvoMexButton button, SelvoMexPurpose purpose, SelvoMexContext context)
         {
-            return null;
+            return GetResourceKeyHint(typeof(SelvoMexButton).Name, button.ToString(), purpose, context);
         }
 
         internal static String GetResourceKeyHintForButton(SelvoMexSpecialButton button, SelvoMexPurpose purpose, SelvoMexContext context)
         {
-            return null;
+            return GetResourceKeyHint(typeof(SelvoMexSpecialButton).Name, button.ToString(), purpose, context);
         }
 
         internal static String GetResourceKeyHintForMember(Type root, String path, SelvoMexPurpose purpose, SelvoMexContext context)
         {
-            return null;
+            return GetResourceKeyHint(root == null ? "null" : root.Name, path, purpose, context);
         }
 
         internal static String GetResourceKeyHintForEnum(Enum enumerator, SelvoMexPurpose purpose, SelvoMexContext context)
         {
-            return null;
+            return GetResourceKeyHint(enumerator == null ? "null" : enumerator.GetType().Name, enumerator?.ToString(), purpose, context);
+        }
+
+        // For example "SelvoMexTile.Copy (Header, General)".
+        private static String GetResourceKeyHint(String origin, String name, SelvoMexPurpose purpose, SelvoMexContext context)
+        {
+            return LantavoCommonToolsForLocalization.InvariantFormat("{0}.{1} ({2}, {3})", origin, name, purpose, context);
         }
 
         #endregion SelvoMex-use reports
