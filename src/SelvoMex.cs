@@ -71,7 +71,7 @@ namespace De.Lantavo.Common.Localization
             LocalizeDictionary.Instance.DisableCache = _isLocalizeDictionaryCacheDisabled;
             LocalizeDictionary.Instance.DefaultProvider = ResxLocalizationProvider.Instance;
             // The LocalizeDictionary does not change the thread culture; SetCurrentCulture changes
-            // the thread culture itself, and only in design mode.
+            // the thread culture itself, and only outside design mode.
             LocalizeDictionary.Instance.SetCurrentThreadCulture = false;
             // Subscribed before CurrentCulture is first assigned, so a Culture change made through
             // the LocalizeDictionary feeds back into CurrentCulture.
@@ -294,8 +294,8 @@ namespace De.Lantavo.Common.Localization
             {
                 _currentCulture = availableCulture;
 
-                // Outside design mode the thread cultures are left unchanged.
-                if (LocalizeDictionary.Instance.GetIsInDesignMode())
+                // In design mode the designer's thread cultures are left unchanged.
+                if (!LocalizeDictionary.Instance.GetIsInDesignMode())
                 {
                     // synchronize the thread culture
                     Thread.CurrentThread.CurrentCulture = _currentCulture.Culture;
@@ -524,15 +524,14 @@ namespace De.Lantavo.Common.Localization
             if (type != null)
             {
                 majorPart = type.Name;
-                // The comparison ignores case; for the name prefixes checked here, a fixed count
-                // of leading characters is cut off.
+                // The comparison ignores case; the prefix that was checked is cut off.
                 if (majorPart.StartsWith("Lantavo", StringComparison.OrdinalIgnoreCase))
                 {
-                    majorPart = majorPart.Remove(0, 3);
+                    majorPart = majorPart.Remove(0, "Lantavo".Length);
                 }
                 else if (majorPart.StartsWith("ILantavo", StringComparison.OrdinalIgnoreCase))
                 {
-                    majorPart = majorPart.Remove(0, 4);
+                    majorPart = majorPart.Remove(0, "ILantavo".Length);
                 }
             }
 
