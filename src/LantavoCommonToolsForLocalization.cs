@@ -54,9 +54,9 @@ namespace De.Lantavo.Common.Localization
             // init
             object?[] argsOriginal = args ?? new object[1]; // substitute
             object?[] formatArgs = new object[1 + argsOriginal.Length]; // 1 + n for formatString
-            // Braces are doubled so the original format text is inserted literally and cannot fail
+            // The original format text is an argument, so it is inserted literally and cannot fail
             // the second string.Format below.
-            formatArgs[0] = (format ?? string.Empty).Replace("{", "{{").Replace("}", "}}");
+            formatArgs[0] = format ?? string.Empty;
             Array.Copy(argsOriginal, 0, formatArgs, 1, argsOriginal.Length);
 
             // build format
