@@ -21,7 +21,7 @@ namespace De.Lantavo.Common.Localization
         {
             // Create a dictionary with culture names as keys and names as values
             // and proceed with the default method
-            return GetDisplayName(nameDictionary.ToDictionary(kv => kv.Key.IetfLanguageTag, kv => kv.Value), displayCultureName);
+            return GetDisplayName(nameDictionary.ToDictionary(kv => kv.Key.IetfLanguageTag, kv => kv.Value, StringComparer.OrdinalIgnoreCase), displayCultureName);
         }
 
         /// <summary>
