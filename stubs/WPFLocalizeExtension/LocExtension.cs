@@ -54,7 +54,8 @@ namespace WPFLocalizeExtension.Extensions
                     }
                     else if (e.PropertyName == nameof(LocalizeDictionary.Culture))
                     {
-                        targetObject.Dispatcher.Invoke(() => targetObject.SetValue(property, FormatOutput(info, info)));
+                        TargetInfo current = new TargetInfo(targetObject, property);
+                        targetObject.Dispatcher.Invoke(() => targetObject.SetValue(property, FormatOutput(current, current)));
                     }
                 };
                 LocalizeDictionary.Instance.PropertyChanged += handler;
