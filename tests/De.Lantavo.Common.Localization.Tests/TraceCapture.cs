@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace De.Lantavo.Common.Localization.Tests
 {
@@ -14,7 +13,7 @@ namespace De.Lantavo.Common.Localization.Tests
         public TraceCapture()
         {
             SelvoMexExtensions.DefineTracing((level, exception, issue, parameters) =>
-                Traces.Add(level + ": " + String.Format(CultureInfo.InvariantCulture, issue, parameters ?? new object[0])));
+                Traces.Add(level + ": " + LantavoCommonToolsForLocalization.InvariantFormat(issue, parameters ?? new object[0])));
         }
 
         public void Dispose()
