@@ -274,20 +274,19 @@ namespace De.Lantavo.Common.Localization
         /// </summary>
         public static long MakeFileSizeInBytes(long fileSizeInUnit)
         {
-            // The value that long.MaxValue shows as maps back to long.MaxValue, so the
-            // multiplication below cannot overflow at that edge; the same applies to long.MinValue
-            // below.
-            if (fileSizeInUnit == LantavoConversionTools.MakeFileSizeValue(long.MaxValue))
+            // The value that long.MaxValue shows as, or any above it, maps back to long.MaxValue, so
+            // the multiplication below cannot overflow at that edge; the same applies to
+            // long.MinValue below.
+            if (fileSizeInUnit >= LantavoConversionTools.MakeFileSizeValue(long.MaxValue))
             {
                 LantavoCommonToolsForLocalization.Trace(SelvoMexTracingLevel.Warning, "{0}: The file size value {1} in {2} reached the {3}.", nameof(LantavoConversionTools.MakeFileSizeInBytes), fileSizeInUnit, LantavoConversionTools.FileSizeSymbol, @"maximum");
                 return long.MaxValue;
             }
-            if (fileSizeInUnit == LantavoConversionTools.MakeFileSizeValue(long.MinValue))
+            if (fileSizeInUnit <= LantavoConversionTools.MakeFileSizeValue(long.MinValue))
             {
                 LantavoCommonToolsForLocalization.Trace(SelvoMexTracingLevel.Warning, "{0}: The file size value {1} in {2} reached the {3}.", nameof(LantavoConversionTools.MakeFileSizeInBytes), fileSizeInUnit, LantavoConversionTools.FileSizeSymbol, @"minimum");
                 return long.MinValue;
             }
-            // Unchecked multiplication; a value above the edge checked above wraps around.
             return fileSizeInUnit * LantavoConversionTools.FileSizeFactor;
         }
 

@@ -380,13 +380,13 @@ namespace De.Lantavo.Common.Localization
         #region Common
         /// <summary>
         /// When a formatter is set it gets String.Empty instead of null, so it never has to handle
-        /// null. Non-string output becomes null here through the "as String" cast.
+        /// null; it gets only string output. Without a formatter the value passes through as it is.
         /// </summary>
         public sealed override Object FormatOutput(XAMLMarkupExtensions.Base.TargetInfo endPoint, XAMLMarkupExtensions.Base.TargetInfo info)
         {
-            var output = base.FormatOutput(endPoint, info) as String;
+            var output = base.FormatOutput(endPoint, info);
             if (StringFormatter != null)
-                return StringFormatter(output ?? String.Empty);
+                return StringFormatter(output as String ?? String.Empty);
             return output;
         }
 
