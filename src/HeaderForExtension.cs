@@ -21,7 +21,7 @@ namespace De.Lantavo.Common.Localization {
         /// Create an instance of localized string variants extension, i.e. of header type.
         /// </summary>
         public HeaderForExtension()
-            : base(SelvoMexPurpose.Header) {
+            : base(_purpose) {
         }
     }
     #endregion

@@ -23,7 +23,7 @@ namespace De.Lantavo.Common.Localization {
         /// Create an instance of localized string variants extension i.e. of home page tile. 
         /// </summary>
         public HeaderForTileExtension()
-            : base(SelvoMexPurpose.Header) {
+            : base(_purpose) {
         }
     }
 

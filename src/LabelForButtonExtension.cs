@@ -20,7 +20,7 @@ namespace De.Lantavo.Common.Localization {
 
         /// <summary>Create an instance of localized string variants extension i.e. of button label type.</summary>
         public LabelForButtonExtension()
-            : base(SelvoMexPurpose.Label) {
+            : base(_purpose) {
         }
     }
     #endregion

@@ -19,7 +19,7 @@ namespace De.Lantavo.Common.Localization {
 
         /// <summary> Create an instance of localized string variants extension, i.e. of generic label type.</summary>
         public LabelForExtension()
-            : base(SelvoMexPurpose.Label) {
+            : base(_purpose) {
         }
     }
     #endregion

@@ -21,7 +21,7 @@ namespace De.Lantavo.Common.Localization {
         /// Create an instance of localized string variants extension, i.e. of special button label type.
         /// </summary>
         public LabelForSpecialButtonExtension()
-            : base(SelvoMexPurpose.Label) {
+            : base(_purpose) {
         }
     }
     #endregion

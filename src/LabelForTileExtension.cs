@@ -21,7 +21,7 @@ namespace De.Lantavo.Common.Localization {
 
         /// <summary>Create an instance of localized string variants extension.</summary>
         public LabelForTileExtension()
-            : base(SelvoMexPurpose.Label) {
+            : base(_purpose) {
         }
     }
 

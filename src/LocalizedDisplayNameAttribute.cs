@@ -33,8 +33,8 @@ namespace De.Lantavo.Common.Localization
         /// </summary>
         public LocalizedDisplayNameAttribute(Type root, String path, SelvoMexPurpose purpose)
         {
-            ResourceKey = SelvoMex.GetResourceKeyForMember(root, path, purpose, SelvoMexContext.General);
-            ResourceKeyHint = SelvoMexReport.GetResourceKeyHintForMember(root, path, purpose, SelvoMexContext.General);
+            ResourceKey = SelvoMex.GetResourceKeyForMember(root, path, purpose, _context);
+            ResourceKeyHint = SelvoMexReport.GetResourceKeyHintForMember(root, path, purpose, _context);
         }
 
         public override String DisplayName => DisplayNameValue = Loc.GetLocalizedStringWithHint(ResourceKey, ResourceKeyHint);

@@ -19,7 +19,7 @@ namespace De.Lantavo.Common.Localization {
 
         /// <summary>Create an instance of localized string variants extension.</summary>
         public NameForEnumExtension()
-            : base(SelvoMexPurpose.Name) {
+            : base(_purpose) {
         }
     }
     #endregion

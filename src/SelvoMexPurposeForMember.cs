@@ -125,7 +125,7 @@ namespace De.Lantavo.Common.Localization
             : base(null, SelvoMex.CurrentCultureBindingOneWay)
         {
             Purpose = purpose;
-            Context = SelvoMexContext.General;
+            Context = _context;
             Converter = new LantavoGenericSimpleMultiConverter<TSource, String>(GetLocalizedString, null);
         }
     }

@@ -308,7 +308,7 @@ namespace De.Lantavo.Common.Localization
         protected XPurposeBaseExtension(SelvoMexPurpose purpose)
         {
             Purpose = purpose;
-            Context = SelvoMexContext.General;
+            Context = _context;
         }
     }
 
