@@ -247,7 +247,7 @@ namespace De.Lantavo.Common.Localization
         /// <summary>
         ///     Values with only a single flag from 2^0 until 2^62.
         /// </summary>
-        private static readonly long[] _SingleBitInt64s = Enumerable.Range(0, 63).Select(x => (long) (1L << x)).ToArray();
+        private static readonly long[] _SingleBitInt64s = Enumerable.Range(0, 63).Select(x => 1L << x).ToArray();
 
         #endregion Cache
     }

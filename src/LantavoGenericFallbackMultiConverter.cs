@@ -106,7 +106,7 @@ namespace De.Lantavo.Common.Localization {
                 }
                 // The fallback path runs when a source was unset and also when the core function
                 // itself returned UnsetValue, so a core function can request the fallback that
-                // way. In the example above, f is passed to fallbackConverterCore.
+                // way.
                 if (result == DependencyProperty.UnsetValue && fallbackConverterCore != null) {
                     // The fallback value must sit directly after the relevant sources, at index
                     // numberOfRelevantSources.

@@ -223,7 +223,7 @@ namespace De.Lantavo.Common.Localization
 
         public static bool? SetCurrentCulture(LantavoCultureWrapper culture, bool useParents)
         {
-            return culture == null ? null : (bool?)SetCurrentCulture(culture?.Culture, null, useParents);
+            return culture == null ? null : (bool?)SetCurrentCulture(culture.Culture, null, useParents);
         }
 
         private static bool SetCurrentCulture(CultureInfo culture, string cultureName, bool useParents)
@@ -571,7 +571,7 @@ namespace De.Lantavo.Common.Localization
                 currentMemberName = part;
                 // spot all interfaces supporting a member by same name, before falling back to immediate type
                 currentMemberTypeAndInfos = currentType.GetInterfaces().Select(z => GetMemberTypeAndMemberInfos(z, currentMemberName, true))
-                                                       .Where(x => x.Item1 != null).GroupBy(x => x.Item1, (t, xs) => new Tuple<Type, IEnumerable<MemberInfo>>(t, xs.SelectMany<Tuple<Type, IEnumerable<MemberInfo>>, MemberInfo>(x => x.Item2).Distinct())).SingleOrDefault();
+                                                       .Where(x => x.Item1 != null).GroupBy(x => x.Item1, (t, xs) => new Tuple<Type, IEnumerable<MemberInfo>>(t, xs.SelectMany(x => x.Item2).Distinct())).SingleOrDefault();
                 if (currentMemberTypeAndInfos == null)
                 {
                     // Falls back to the type itself, where Single throws when the member is

@@ -150,8 +150,7 @@ namespace De.Lantavo.Common.Localization
                     HandleAlreadySetIssue(value, "KeyConverter");
                     return;
                 }
-                // ReSharper disable once RedundantCast
-                if ((Delegate)_keyConverter != value)
+                if (_keyConverter != value)
                 {
                     _keyConverter = value;
                     AdjustConverter();
