@@ -275,7 +275,7 @@ namespace De.Lantavo.Common.Localization
     [MarkupExtensionReturnType(typeof(Object))]
     public sealed class XValueForExtension : XCommonBaseExtension
     {
-        public String Key { get; set; }
+        public new String Key { get; set; }
 
         public XValueForExtension()
         {
@@ -325,7 +325,7 @@ namespace De.Lantavo.Common.Localization
         /// Hides the base Key so XAML cannot set it; the private setter traces and throws, and the
         /// getter returns the computed ResourceKey.
         /// </summary>
-        public String Key
+        public new String Key
         {
             get
             {
